@@ -91,12 +91,12 @@ namespace DrawNormal_t.Tests
 		[Fact]
 		public void GammaAndTDensity()
 		{
-			Assert.Equal(1.0, Module1.li(1.0), 1e-9);
-			Assert.Equal(2.0, Module1.li(3.0), 1e-9);
-			Assert.Equal(Math.Sqrt(Math.PI), Module1.li(0.5), 1e-9);
-			Assert.Equal(1133278.388948786, Module1.li(10.5), 1e-3);
-			Module1.gc = 5.0;
-			Assert.Equal(Math.Pow(1.8, -3), Module1.lf(2.0), 1e-12);
+			Assert.Equal(1.0, Module1.gamma(1.0), 1e-9);
+			Assert.Equal(2.0, Module1.gamma(3.0), 1e-9);
+			Assert.Equal(Math.Sqrt(Math.PI), Module1.gamma(0.5), 1e-9);
+			Assert.Equal(1133278.388948786, Module1.gamma(10.5), 1e-3);
+			Module1.df = 5.0;
+			Assert.Equal(Math.Pow(1.8, -3), Module1.func_t(2.0), 1e-12);
 		}
 	}
 }

@@ -185,12 +185,12 @@ namespace DrawNormal_t
 			graph.DrawString(s, font, br, xpos(-3.9), (float)(ypos(0.6) - size.Height/2.0));
 			
 			//  t-distribution df = 1
-			Module1.gc = 1.0;
-			double coeff1 = Module1.li((Module1.gc+1)/2.0)/(Math.Sqrt(Math.PI*Module1.gc)*Module1.li(Module1.gc/2.0));
+			Module1.df = 1.0;
+			double coeff1 = Module1.gamma((Module1.df+1)/2.0)/(Math.Sqrt(Math.PI*Module1.df)*Module1.gamma(Module1.df/2.0));
 			points2 = new Point[1001];
 			for(int i=-500; i<=500; i++)
 			{
-				points2[i+500] = new Point(xpos(i/100.0), ypos(Module1.lf(i/100.0)*coeff1/coeff));
+				points2[i+500] = new Point(xpos(i/100.0), ypos(Module1.func_t(i/100.0)*coeff1/coeff));
 			}
 			pat1 = new float[2];
 			pat1[0] = 8;  pat1[1] = 2;
@@ -203,12 +203,12 @@ namespace DrawNormal_t
 			graph.DrawString(s, font, br, xpos(-3.9), (float)(ypos(1.0) - size.Height/2.0));
 
 			//  t-distribution df = 2
-			Module1.gc = 2.0;
-			double coeff2 = Module1.li((Module1.gc+1)/2.0)/(Math.Sqrt(Math.PI*Module1.gc)*Module1.li(Module1.gc/2.0));
+			Module1.df = 2.0;
+			double coeff2 = Module1.gamma((Module1.df+1)/2.0)/(Math.Sqrt(Math.PI*Module1.df)*Module1.gamma(Module1.df/2.0));
 			points3 = new Point[1001];
 			for(int i=-500; i<=500; i++)
 			{
-				points3[i+500] = new Point(xpos(i/100.0), ypos(Module1.lf(i/100.0)*coeff2/coeff));
+				points3[i+500] = new Point(xpos(i/100.0), ypos(Module1.func_t(i/100.0)*coeff2/coeff));
 			}
 			pat2 = new float[4];
 			pat2[0] = 8;  pat2[1] = 2;  pat2[2] = 2;  pat2[3] = 2;
@@ -221,12 +221,12 @@ namespace DrawNormal_t
 			graph.DrawString(s, font, br, xpos(-3.9), (float)(ypos(0.9) - size.Height/2.0));
 
 			//  t-distribution df = 5
-			Module1.gc = 5.0;
-			double coeff3 = Module1.li((Module1.gc+1)/2.0)/(Math.Sqrt(Math.PI*Module1.gc)*Module1.li(Module1.gc/2.0));
+			Module1.df = 5.0;
+			double coeff3 = Module1.gamma((Module1.df+1)/2.0)/(Math.Sqrt(Math.PI*Module1.df)*Module1.gamma(Module1.df/2.0));
 			points4 = new Point[1001];
 			for(int i=-500; i<=500; i++)
 			{
-				points4[i+500] = new Point(xpos(i/100.0), ypos(Module1.lf(i/100.0)*coeff3/coeff));
+				points4[i+500] = new Point(xpos(i/100.0), ypos(Module1.func_t(i/100.0)*coeff3/coeff));
 			}
 			pat4 = new float[2];
 			pat4[0] = 4;  pat4[1] = 2;
@@ -239,12 +239,12 @@ namespace DrawNormal_t
 			graph.DrawString(s, font, br, xpos(-3.9), (float)(ypos(0.8) - size.Height/2.0));
 
 			//  t-distribution df = 20
-			Module1.gc = 20.0;
-			double coeff4 = Module1.li((Module1.gc+1)/2.0)/(Math.Sqrt(Math.PI*Module1.gc)*Module1.li(Module1.gc/2.0));
+			Module1.df = 20.0;
+			double coeff4 = Module1.gamma((Module1.df+1)/2.0)/(Math.Sqrt(Math.PI*Module1.df)*Module1.gamma(Module1.df/2.0));
 			points5 = new Point[1001];
 			for(int i=-500; i<=500; i++)
 			{
-				points5[i+500] = new Point(xpos(i/100.0), ypos(Module1.lf(i/100.0)*coeff4/coeff));
+				points5[i+500] = new Point(xpos(i/100.0), ypos(Module1.func_t(i/100.0)*coeff4/coeff));
 			}
 			pat5 = new float[2];
 			pat5[0] = 2;  pat5[1] = 2;

@@ -4,12 +4,12 @@ namespace DrawNormal_t
 {
 	public class Module1
 	{
-		//  Degrees of freedom of the t-distribution drawn by lf.
-		public static double gc;
+		//  Degrees of freedom of the t-distribution drawn by func_t.
+		public static double df;
 
 		//  Gamma function for x > 0: shift x up to 8 or more, take Stirling's series
 		//  for log gamma there, and divide by the product of the steps.
-		public static double li(double x)
+		public static double gamma(double x)
 		{
 			double p = 1.0;
 			while(x < 8.0)
@@ -22,10 +22,10 @@ namespace DrawNormal_t
 			return Math.Exp(lg)/p;
 		}
 
-		//  t density for gc degrees of freedom, without its constant.
-		public static double lf(double x)
+		//  t density for df degrees of freedom, without its constant.
+		public static double func_t(double x)
 		{
-			double fx = Math.Pow(1 + x*x/gc, -(gc+1)/2.0);
+			double fx = Math.Pow(1 + x*x/df, -(df+1)/2.0);
 			return fx;
 		}
 	}
