@@ -105,19 +105,16 @@ namespace DrawNormal_t
 		}
 		private int xpos(double x)
 		{
-			int xx = (int)(x0 + x*xu);
-			return xx;
+			return (int)(x0 + x*xu);
 		}
 		private int ypos(double y)
 		{
-			int yy = (int)(y0-y*yu);
-			return yy;
+			return (int)(y0-y*yu);
 		}
 
 		private double func_normal(double z)
 		{
-			double fz = Math.Exp(-0.5*z*z);
-			return fz;
+			return Math.Exp(-0.5*z*z);
 		}
 
 		private void buttonGO_Click(object sender, System.EventArgs e)
@@ -179,7 +176,7 @@ namespace DrawNormal_t
 
 			graph.DrawLine(pen, xpos(-5), ypos(0.6), xpos(-4), ypos(0.6));
 			s = "Normal distribution";
-			font = new Font("ＭＳ ゴシック", (float)(ypos(0)-ypos(0.05)), GraphicsUnit.Pixel);
+			font = new Font("ＭＳ ゴシック", ypos(0)-ypos(0.05), GraphicsUnit.Pixel);
 			br = new SolidBrush(Color.Black);
 			size = graph.MeasureString(s, font);
 			graph.DrawString(s, font, br, xpos(-3.9), (float)(ypos(0.6) - size.Height/2.0));

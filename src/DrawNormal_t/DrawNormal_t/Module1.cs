@@ -25,8 +25,7 @@ namespace DrawNormal_t
 		//  t density for df degrees of freedom, without its constant.
 		public static double func_t(double x)
 		{
-			double fx = Math.Pow(1 + x*x/df, -(df+1)/2.0);
-			return fx;
+			return Math.Pow(1 + x*x/df, -(df+1)/2.0);
 		}
 	}
 }
